@@ -16,14 +16,14 @@ namespace Control
    if (!isOpen)
    {
     // Open CommanderCenter.exe
-    OpenExe(filePath + "\\CommanderCenter\\CommanderCenter.exe");
+    OpenExeAsAdministrator(filePath + "\\CommanderCenter\\CommanderCenter.exe");
    }
 
    // Open mu.exe
-   OpenExe2("mu.exe");
+   OpenExe("mu.exe");
   }
 
-  static void OpenExe2(string path)
+  static void OpenExe(string path)
   {
    Process p = new Process();
    // A missing file starts nothing; the relative path resolves against the current directory.
@@ -35,7 +35,7 @@ namespace Control
    }
   }
 
-  static void OpenExe(string filePath)
+  static void OpenExeAsAdministrator(string filePath)
   {
    if (File.Exists(filePath))
    {
