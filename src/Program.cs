@@ -8,7 +8,7 @@ namespace Control
  {
   static void Main(string[] args)
   {
-   string filePath = Environment.CurrentDirectory;
+   string directory = Environment.CurrentDirectory;
 
    // Double Open Check
    bool isOpen = CheckProcessName("CommanderCenter");
@@ -16,7 +16,7 @@ namespace Control
    if (!isOpen)
    {
     // Open CommanderCenter.exe
-    OpenExeAsAdministrator(filePath + "\\CommanderCenter\\CommanderCenter.exe");
+    OpenExeAsAdministrator(directory + "\\CommanderCenter\\CommanderCenter.exe");
    }
 
    // Open mu.exe
